@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HItShip : MonoBehaviour {
+
+	public GameObject Explode;
+	
+	public virtual void OnTriggerEnter(Collider thing){
+		// Needs a trigger collider; a ball entering spawns Explode here and removes this object.
+		if(thing.tag == "Ball"){
+			var ExplodeInstance = (GameObject)Instantiate(Explode, gameObject.transform.position,
+                           Quaternion.identity);
+			Destroy(gameObject);
+		}
+	}
+}
