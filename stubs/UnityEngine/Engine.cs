@@ -92,22 +92,13 @@ namespace UnityEngine
             Step();
         }
 
-        // One frame: Start, physics, Update, coroutines, then removals and a requested scene load.
+        // One frame: physics, Update, coroutines, removals and a requested scene load; what is new
+        // gets its Start before it meets either.
         public static void Step()
         {
             time += FrameTime;
+            StartNew();
             var objects = live.Where(g => g.active).ToArray();
-            foreach (var go in objects)
-            {
-                foreach (var c in go.components.ToArray())
-                {
-                    if (!c.started)
-                    {
-                        c.started = true;
-                        Send(c, "Start");
-                    }
-                }
-            }
             foreach (var go in objects)
             {
                 go.GetComponent<Rigidbody>()?.Move();
@@ -144,6 +135,22 @@ namespace UnityEngine
                 var index = pending;
                 pending = -1;
                 Load(index);
+            }
+            StartNew();
+        }
+
+        static void StartNew()
+        {
+            foreach (var go in live.Where(g => g.active).ToArray())
+            {
+                foreach (var c in go.components.ToArray())
+                {
+                    if (!c.started)
+                    {
+                        c.started = true;
+                        Send(c, "Start");
+                    }
+                }
             }
         }
 
