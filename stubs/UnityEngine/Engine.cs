@@ -107,10 +107,7 @@ namespace UnityEngine
             {
                 foreach (var c in go.components.ToArray())
                 {
-                    if (c.started && !go.destroyed)
-                    {
-                        Send(c, "Update");
-                    }
+                    Send(c, "Update");
                 }
             }
             foreach (var r in routines.ToArray())
