@@ -38,12 +38,8 @@ for (string line; (line = Console.ReadLine()) != null;)
                 PlayerPrefs.SetString(words[1], words[2]);
                 break;
             // Contacts and messages, each followed by one frame.
-            case "hit 2":
-                Scenes.Contact("OnCollisionEnter", Live(1), Live(2));
-                Engine.Step();
-                break;
-            case "stay 2":
-                Scenes.Contact("OnCollisionStay", Live(1), Live(2));
+            case "hit 2" or "stay 2":
+                Scenes.Contact(words[0] == "hit" ? "OnCollisionEnter" : "OnCollisionStay", Live(1), Live(2));
                 Engine.Step();
                 break;
             case "enter 2":
