@@ -26,9 +26,9 @@ public class Crystal : MonoBehaviour
 		if (transform.name == "Crystal2(Clone)")
 		{
 			
-			gameObject.GetComponent<Rigidbody>().AddExplosionForce (explodePower, transform.position, explodeRadius, upModifier);
-			
 			GetComponent<Rigidbody>().isKinematic = false;		
+			
+			gameObject.GetComponent<Rigidbody>().AddExplosionForce (explodePower, transform.position, explodeRadius, upModifier);
 			
 		}	
 		

@@ -26,9 +26,9 @@ public class Diamond : MonoBehaviour
 			
 			
         	
+			GetComponent<Rigidbody>().isKinematic = false;
         	gameObject.GetComponent<Rigidbody>().AddExplosionForce (explodePower, transform.position, explodeRadius, upModifier);
 			
-			GetComponent<Rigidbody>().isKinematic = false;
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 			
 		}	

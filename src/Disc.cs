@@ -26,9 +26,9 @@ public class Disc : MonoBehaviour
 		if (transform.name == "Disc(Clone)")
 		{
 			
+			GetComponent<Rigidbody>().isKinematic = false;
 			gameObject.GetComponent<Rigidbody>().AddExplosionForce (explodePower, transform.position, explodeRadius, upModifier);
 			
-			GetComponent<Rigidbody>().isKinematic = false;
 
 
 			

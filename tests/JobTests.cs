@@ -476,6 +476,7 @@ public class JobTests
         var speed = ball.GetComponent<Rigidbody>().velocity;
         Scenes.Contact("OnCollisionStay", explosion, ball);
         Assert.Equal(speed, ball.GetComponent<Rigidbody>().velocity);
+        Body("SmashSound").isKinematic = false;
         Scenes.Contact("OnCollisionStay", explosion, Find("SmashSound"));
         Assert.True(Body("SmashSound").velocity.z > 0);
         Engine.Run(0.25f);

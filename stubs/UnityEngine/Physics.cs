@@ -15,8 +15,14 @@ namespace UnityEngine
         public float mass = 1;
         public RigidbodyConstraints constraints;
 
-        // A force over one frame.
-        public void AddForce(float x, float y, float z) => velocity += new Vector3(x, y, z) * (Time.deltaTime / mass);
+        // A force over one frame; a kinematic body ignores it.
+        public void AddForce(float x, float y, float z)
+        {
+            if (!isKinematic)
+            {
+                velocity += new Vector3(x, y, z) * (Time.deltaTime / mass);
+            }
+        }
 
         // Away from the point, weaker with distance, none beyond the radius; the upwards modifier
         // lowers the point the push comes from.
