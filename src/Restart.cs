@@ -25,8 +25,8 @@ public class Restart : MonoBehaviour
 	public virtual void Update () 
 	{
 		
-	   // GetKey holds true every frame the key is down, so the scene reloads again each frame.
-	   if (Input.GetKey(KeyCode.Escape))  
+	   // GetKeyDown is true only on the frame Escape is pressed, so a held key reloads once.
+	   if (Input.GetKeyDown(KeyCode.Escape))  
  
 			Application.LoadLevel(Application.loadedLevel);  
 

@@ -247,7 +247,7 @@ public class Scoring : MonoBehaviour
             StartCoroutine(GameOver());
 
         //DEBUG STUFF BELOW
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
             Application.LoadLevel(0);
     }
     /// <summary>

@@ -49,7 +49,8 @@ namespace UnityEngine
 
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
 
-        public static bool GetKey(KeyCode code) => key == code;
+        // A key pressed for one frame is down on that frame.
+        public static bool GetKeyDown(KeyCode code) => key == code;
 
         public static Touch GetTouch(int index) => touch.Value;
 
