@@ -34,7 +34,7 @@ public class Ball : MonoBehaviour
 		// One upward launch force on spawn.
 		transform.GetComponent<Rigidbody>().AddForce(0,50000,0);
 		
-		Transform ballSound = (Transform)Instantiate(ballSoundPrefab, transform.position, Quaternion.identity);
+		Instantiate(ballSoundPrefab, transform.position, Quaternion.identity);
 	}
 
 
@@ -75,14 +75,14 @@ public class Ball : MonoBehaviour
 			if (collision.gameObject.name == "Beam1" || collision.gameObject.name == "Beam2" || collision.gameObject.name == "Beam1(Clone)" || collision.gameObject.name == "Beam2(Clone)"
 				)
 			{
-				Transform blankSound = (Transform)Instantiate(blankSoundPrefab, transform.position, Quaternion.identity);
+				Instantiate(blankSoundPrefab, transform.position, Quaternion.identity);
 			}
 			
 			
 			if (collision.gameObject.name == "Door1"  || collision.gameObject.name == "Door1(Clone)" || collision.gameObject.name == "SlidingDoor" || collision.gameObject.name == "SlidingDoor(Clone)"
 			)
 			{
-				Transform doorSound = (Transform)Instantiate(doorSoundPrefab, transform.position, Quaternion.identity);
+				Instantiate(doorSoundPrefab, transform.position, Quaternion.identity);
 			}
 			
 			
@@ -97,14 +97,14 @@ public class Ball : MonoBehaviour
 				hit = true;
 				
 				
-				Transform diamondSound = (Transform)Instantiate(diamondSoundPrefab, transform.position, Quaternion.identity);
+				Instantiate(diamondSoundPrefab, transform.position, Quaternion.identity);
 				
 				
 				// One number popup per contact point, so a contact with several points spawns
 				// several popups.
 				foreach (ContactPoint contact in collision.contacts)
 				{
-					Transform grabItem = (Transform)Instantiate(numPrefab, contact.point, Quaternion.identity);
+					Instantiate(numPrefab, contact.point, Quaternion.identity);
 				}
 					
 			}
@@ -118,12 +118,12 @@ public class Ball : MonoBehaviour
 				hit = true;
 				
 				
-				Transform diamondSound5 = (Transform)Instantiate(diamondSoundPrefab, transform.position, Quaternion.identity);
+				Instantiate(diamondSoundPrefab, transform.position, Quaternion.identity);
 				
 				
 				foreach (ContactPoint contact in collision.contacts)
 				{
-					Transform grabItem5 = (Transform)Instantiate(numPrefab5, contact.point, Quaternion.identity);
+					Instantiate(numPrefab5, contact.point, Quaternion.identity);
 				}
 					
 			}

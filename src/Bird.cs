@@ -50,7 +50,7 @@ public class Bird : MonoBehaviour
 		{
 			hit = true;
 
-			Transform birdExplode = (Transform)Instantiate(explodePrefab, transform.position, Quaternion.identity);
+			Instantiate(explodePrefab, transform.position, Quaternion.identity);
 
 		}
 

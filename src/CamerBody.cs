@@ -101,7 +101,7 @@ public class CamerBody : MonoBehaviour
 					 if (Scoring.ballCounter > 0)
 
                 	{
-                    	GameObject newGameObject = (GameObject)Instantiate(weaponPrefab, ballPos, Quaternion.identity);
+                    	GameObject newGameObject = Instantiate(weaponPrefab, ballPos, Quaternion.identity);
                     	
 
 						int randomX = Random.Range(-20, 20); 

@@ -8,8 +8,7 @@ public class HItShip : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider thing){
 		// Needs a trigger collider; a ball entering spawns Explode here and removes this object.
 		if(thing.tag == "Ball"){
-			var ExplodeInstance = (GameObject)Instantiate(Explode, gameObject.transform.position,
-                           Quaternion.identity);
+			Instantiate(Explode, gameObject.transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 	}

@@ -154,7 +154,7 @@ public class Scoring : MonoBehaviour
                                               mouseRay.origin.z);
                 if (numBalls == 1)
                 {
-                    GameObject ball = (GameObject)Instantiate(
+                    GameObject ball = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
@@ -169,7 +169,7 @@ public class Scoring : MonoBehaviour
                                               mouseRay.origin.y,
                                               mouseRay.origin.z);
 
-                    GameObject ball = (GameObject)Instantiate(
+                    GameObject ball = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
@@ -179,7 +179,7 @@ public class Scoring : MonoBehaviour
                                               mouseRay.origin.y,
                                               mouseRay.origin.z);
 
-                    GameObject ball2 = (GameObject)Instantiate(
+                    GameObject ball2 = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
@@ -193,7 +193,7 @@ public class Scoring : MonoBehaviour
                     mouseRay.origin = new Vector3(mouseRay.origin.x + 4,
                                              mouseRay.origin.y,
                                              mouseRay.origin.z);
-                    GameObject ball = (GameObject)Instantiate(
+                    GameObject ball = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
@@ -202,7 +202,7 @@ public class Scoring : MonoBehaviour
                    mouseRay.origin = new Vector3(mouseRay.origin.x -4,
                                              mouseRay.origin.y,
                                              mouseRay.origin.z);
-                    GameObject ball2 = (GameObject)Instantiate(
+                    GameObject ball2 = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
@@ -212,7 +212,7 @@ public class Scoring : MonoBehaviour
                     mouseRay.origin = new Vector3(mouseRay.origin.x + 2,
                                               mouseRay.origin.y + 2,
                                               mouseRay.origin.z);
-                    GameObject ball3 = (GameObject)Instantiate(
+                    GameObject ball3 = Instantiate(
                                                             weaponPrefab,
                                                             mouseRay.origin,
                                                             Quaternion.identity);
