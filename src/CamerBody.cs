@@ -8,7 +8,7 @@ public class CamerBody : MonoBehaviour
 
 	public bool hit = false;
 	public float cameraTimer;
-	public object normalFog;
+	public Color normalFog;
 	
 	public Text hitText;
 	
@@ -26,7 +26,7 @@ public class CamerBody : MonoBehaviour
 	public virtual void Start () 
 	{
 		hit = false;
-		// Saved so the fog can be restored after a hit; boxed, hence the cast back to Color below.
+		// Saved so the fog can be restored after a hit.
 		normalFog = RenderSettings.fogColor;
 		
 		
@@ -47,9 +47,8 @@ public class CamerBody : MonoBehaviour
 	public virtual void Update () 
 	{
 		
-		var myBoolean = true;
 		
-		if(hit == myBoolean )
+		if(hit)
 		{
 			// The timer runs only while hit; past 3 seconds it clears hit and resets to 0.
 			cameraTimer += Time.deltaTime;
@@ -68,7 +67,7 @@ public class CamerBody : MonoBehaviour
 		}
 		
 		 if (cameraTimer >1)
-            RenderSettings.fogColor = (Color)normalFog;		
+            RenderSettings.fogColor = normalFog;		
 
 		
 		

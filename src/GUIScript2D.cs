@@ -40,8 +40,7 @@ public class GUIScript2D : MonoBehaviour
 	{
 
 
-		var myBoolean = true;
-		if(Scoring.gameStart == myBoolean )
+		if(Scoring.gameStart)
 		{
 			// getting rid of the old messages
 			TapText.text = string.Empty;
@@ -57,7 +56,7 @@ public class GUIScript2D : MonoBehaviour
 		
 		
 		// Game Over!  
-		if ( Scoring.gameOverText == myBoolean)
+		if (Scoring.gameOverText)
 			// strings together the text 
 			gameOverText.text = "All out! You travelled " + Scoring.distance + " metres";	   
 		else
