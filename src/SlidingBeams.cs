@@ -29,10 +29,9 @@ public class SlidingBeams : MonoBehaviour
 
         if (slideUp == true)
         {
-            var x = transform.position.y + slideSpeed * Time.deltaTime;
-            var position8 = transform.position;
-            position8.y = x;
-            transform.position = position8;
+            var position = transform.position;
+            position.y += slideSpeed * Time.deltaTime;
+            transform.position = position;
         }
         //on contact, object is not kinematic and rigidbody made to drop down into crevasse
 
@@ -40,19 +39,18 @@ public class SlidingBeams : MonoBehaviour
 
         if (!slideUp)
         {
-            var z = transform.position.y - slideSpeed * Time.deltaTime;
-            var position9 = transform.position;
-            position9.y = z;
-            transform.position = position9;
+            var position = transform.position;
+            position.y -= slideSpeed * Time.deltaTime;
+            transform.position = position;
         }
 
 
         // The beam travels up and down between y -2 and 38, reversing at each edge; a beam
         // starting outside that band is pulled back in.
-        if (gameObject.transform.transform.position.y > 38)
+        if (transform.position.y > 38)
             slideUp = false;
 
-        if (gameObject.transform.transform.position.y < -2)
+        if (transform.position.y < -2)
             slideUp = true;
 
 

@@ -35,10 +35,9 @@ public class SlidingBeamsHorizontal : MonoBehaviour
         {
             if (slideUp == true)
             {
-                var x = transform.position.x + slideSpeed * Time.deltaTime;
-                var position8 = transform.position;
-                position8.x = x;
-                transform.position = position8;
+                var position = transform.position;
+                position.x += slideSpeed * Time.deltaTime;
+                transform.position = position;
             }
             //on contact, object is not kinematic and rigidbody made to drop down into crevasse
 
@@ -46,15 +45,14 @@ public class SlidingBeamsHorizontal : MonoBehaviour
 
             if (!slideUp)
             {
-                var z = transform.position.x - slideSpeed * Time.deltaTime;
-                var position9 = transform.position;
-                position9.x = z;
-                transform.position = position9;
+                var position = transform.position;
+                position.x -= slideSpeed * Time.deltaTime;
+                transform.position = position;
             }
 
 
             // Beam1 swings sideways between x -22 and 24, reversing at each edge.
-            if (gameObject.transform.transform.position.x > 24)
+            if (transform.position.x > 24)
                 slideUp = false;
 
             if (gameObject.transform.position.x < -22)

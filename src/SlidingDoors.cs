@@ -44,23 +44,21 @@ public class SlidingDoors : MonoBehaviour
         {
             if (slideRight == true)
             {
-                var x = transform.position.x + slideSpeed * Time.deltaTime;
-                var position8 = transform.position;
-                position8.x = x;
-                transform.position = position8;
+                var position = transform.position;
+                position.x += slideSpeed * Time.deltaTime;
+                transform.position = position;
             }
 
             if (!slideRight)
             {
-                var z = transform.position.x - slideSpeed * Time.deltaTime;
-                var position9 = transform.position;
-                position9.x = z;
-                transform.position = position9;
+                var position = transform.position;
+                position.x -= slideSpeed * Time.deltaTime;
+                transform.position = position;
             }
 
 
             // The door slides between x -100 and 100, always starting rightward.
-            if (gameObject.transform.transform.position.x > 100)
+            if (transform.position.x > 100)
                 slideRight = false;
 
             if (gameObject.transform.position.x < -100)

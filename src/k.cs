@@ -10,6 +10,6 @@ public class k : MonoBehaviour
     void Update()
     {
         // Rotates by speed degrees per frame, not per second, so spin rate follows frame rate.
-        transform.Rotate(Vector3.right * 1 * speed);
+        transform.Rotate(Vector3.right * speed);
     }
 }
