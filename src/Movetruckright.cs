@@ -3,13 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class Movetruckright : MonoBehaviour {
 
-	public int speed;
-	/// <summary>
-	/// Default of 2 units per second; a value set in the inspector replaces it.
-	/// </summary>
-	public Movetruckright () {
-		speed = 2;
-		}
+	// Default of 2 units per second; a value set in the inspector replaces it.
+	public int speed = 2;
 	
 	// Update is called once per frame
 	public virtual void Update () {
