@@ -87,8 +87,8 @@ public static class Scenes
         Track<Walls>("Wall", 260);
         Track<Movetruckright>("Truck", 280).transform.rotation = Quaternion.Euler(0, 90, 0);
         Track<NewBehaviourScript>("Mover", 300).pointB = new Vector3(0, 20, 300);
-        Track<k>("Spinner", 320);
-        Track<HItShip>("Ship", 340).Explode = explosion;
+        Track<RotateX>("Spinner", 320);
+        Track<HitShip>("Ship", 340).Explode = explosion;
         Track<AudioSource>("SmashSound", 360).gameObject.AddComponent<SmashSOunds>();
         Track<Renderer>("Obstacle", 380).gameObject.tag = "HitObject";
         Track<Sweeper>("Sweeper", 400).gameObject.tag = "Sweeper";

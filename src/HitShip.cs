@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class HItShip : MonoBehaviour {
+public class HitShip : MonoBehaviour {
 
 	public GameObject Explode;
 	

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class k : MonoBehaviour
+public class RotateX : MonoBehaviour
 {
     //settings for crystal rotate type of effect on x axis
     public float speed = 3f;
